@@ -34,6 +34,11 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             // keeps going negative.
             CurrentRespectMeterWidth--;
         }
-        public void Draw(SpriteBatch spriteBatch){}
+        public void Draw(SpriteBatch spriteBatch){
+            spriteBatch.Begin();
+            spriteBatch.Draw(RespectMeterBorderTexture, RespectMeterRect, Color.White);
+            spriteBatch.Draw(RespectMeterTexture, new Rectangle(RespectMeterRect.X, RespectMeterRect.Y, CurrentRespectMeterWidth, RespectMeterRect.Height), Color.White);
+            spriteBatch.End();
+        }
     }
 }
