@@ -49,6 +49,22 @@ namespace Don_t_Die_Pluto.Tests
         }
 
         [Fact]
+        public void WithTheStickReleasedTheControllerMovementSlowsThePlanetEveryWay()
+        {
+            game.Play();
+            player.DecelerationX = -1;
+            player.DecelerationY = -1;
+            foreach (int speed in new[] { -3, 3 })
+            {
+                player.Current_X_Velocity = speed;
+                player.Current_Y_Velocity = speed;
+                player.HandleControllerMovment();
+                Assert.Equal(speed - System.Math.Sign(speed), player.Current_X_Velocity);
+                Assert.Equal(speed - System.Math.Sign(speed), player.Current_Y_Velocity);
+            }
+        }
+
+        [Fact]
         public void TheRespawnHintShowsOnceAndRBringsThePlanetBackInsideTheField()
         {
             game.Play();

@@ -342,7 +342,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             else
             {
                 if (Current_X_Velocity < 0)
-                    Current_X_Velocity += DecelerationY;
+                    Current_X_Velocity -= DecelerationX;
             }
 
             if (GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.X > 0)
@@ -355,7 +355,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             else
             {
                 if (Current_X_Velocity > 0)
-                    Current_X_Velocity -= DecelerationY;
+                    Current_X_Velocity += DecelerationX;
             }
 
             PlayerRect.X += Current_X_Velocity;
@@ -370,7 +370,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             else
             {
                 if (Current_Y_Velocity < 0)
-                    Current_Y_Velocity += DecelerationY;
+                    Current_Y_Velocity -= DecelerationY;
             }
 
             if (GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y < 0)
@@ -383,7 +383,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             else
             {
                 if (Current_Y_Velocity > 0)
-                    Current_Y_Velocity -= DecelerationY;
+                    Current_Y_Velocity += DecelerationY;
             }
 
             PlayerRect.Y += Current_Y_Velocity;
