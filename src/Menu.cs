@@ -80,7 +80,7 @@ namespace Don_t_Die_Pluto
                 do
                 {
                     x = rand.Next(graphics.Viewport.X, graphics.Viewport.Width);
-                    y = rand.Next(graphics.Viewport.X, graphics.Viewport.Height);
+                    y = rand.Next(graphics.Viewport.Y, graphics.Viewport.Height);
                     // Star sizes run from 3 to 6 pixels, since the upper bound of Next is
                     // exclusive.
                     size = rand.Next(3, 7);
@@ -362,13 +362,15 @@ namespace Don_t_Die_Pluto
                     AsteroidRect[i] = new Rectangle(AsteroidRect[i].X + XVel[i], AsteroidRect[i].Y + YVel[i], AsteroidRect[i].Width, AsteroidRect[i].Height);
                     // Asteroids are removed once their top-left corner is more than 5000 pixels
                     // from the origin, so the lists stay bounded. AsteroidRect, XVel and YVel are
-                    // parallel lists and must always be removed at the same index.
+                    // parallel lists and must always be removed at the same index. Stepping i back
+                    // keeps the asteroid that shifts into i from being skipped.
                     int Dist = (int)Vector2.Distance(new Vector2(0, 0), new Vector2(AsteroidRect[i].X, AsteroidRect[i].Y));
                     if (Dist > 5000)
                     {
                         AsteroidRect.RemoveAt(i);
                         XVel.RemoveAt(i);
                         YVel.RemoveAt(i);
+                        i--;
                     }
                 }
             }

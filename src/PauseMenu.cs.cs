@@ -29,6 +29,7 @@ namespace Don_t_Die_Pluto
         private int PauseMenu_FadeValue = 0;
         private int SelectedOption = 0;
         private bool Release_A = true;
+        private bool A_HeldOnPause = false;
         private bool LThumbStick_0 = false;
 
         public PauseMenu(){ }
@@ -55,12 +56,15 @@ namespace Don_t_Die_Pluto
                     if (pauseKeyUp)
                     {
                         // Opening resets the cursor to "resume" and disarms the stick until it
-                        // recentres; closing via Start discards any open confirmation.
+                        // recentres; closing via Start discards any open confirmation. An A
+                        // press that began before pausing is ignored until A is released.
                         if (paused == false)
                         {
                             SelectedOption = 0;
                             SelectedIndicatorRect = new Rectangle(graphics.Viewport.X + 75, graphics.Viewport.Y + 260, 10, 12);
                             LThumbStick_0 = false;
+                            Release_A = true;
+                            A_HeldOnPause = GamePad.GetState(playerIndex).IsButtonDown(Buttons.A);
                         }
                         else
                         {
@@ -182,7 +186,12 @@ namespace Don_t_Die_Pluto
 
                     // A acts on release: pressing only marks it, and the choice fires on the first
                     // frame it is up again, so a press that began while paused fires once.
-                    if (GamePad.GetState(playerIndex).IsButtonDown(Buttons.A))
+                    if (GamePad.GetState(playerIndex).IsButtonUp(Buttons.A))
+                    {
+                        A_HeldOnPause = false;
+                    }
+
+                    if (GamePad.GetState(playerIndex).IsButtonDown(Buttons.A) && !A_HeldOnPause)
                     {
                         Release_A = false;
                     }

@@ -30,9 +30,9 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         }
         public void Update(GameTime gameTime)
         {
-            // One unit per frame with no lower bound: from 300 it reaches 0 after 300 frames and
-            // keeps going negative.
-            CurrentRespectMeterWidth--;
+            // One unit per frame: from 300 it reaches 0 after 300 frames and stays there.
+            if (CurrentRespectMeterWidth > 0)
+                CurrentRespectMeterWidth--;
         }
         public void Draw(SpriteBatch spriteBatch){
             spriteBatch.Begin();
