@@ -56,8 +56,8 @@ namespace Don_t_Die_Pluto
         bool FinishedTrial = false; //if the game has finished the trial
         bool leftStartingArea = false; //if the player left the starting area
         int TimeInStartingArea = 0; //the time in the movement hint starting area
-        int MovmentInstructionFadeValue = 0; //the fade value of the movment instruction
-        bool DisplaymomvmenTip = false; //if we are to display the movment tip
+        int MovementInstructionFadeValue = 0; //the fade value of the movment instruction
+        bool DisplayMovementTip = false; //if we are to display the movment tip
 
         Texture2D L_Thumbstick; //the left thumstick texture
 
@@ -184,7 +184,7 @@ namespace Don_t_Die_Pluto
                 handleAsteroids.Update(gameTime, player.PlayerRect, GameFadeValue); //update asteroids
 
                 // Missiles are given the player's centre, not its top-left corner.
-                missile.Update(gameTime, new Vector2(player.PlayerRect.X + player.PlayerRect.Width / 2, player.PlayerRect.Y + player.PlayerRect.Height / 2), player.PlayerRect.Width, player.Destoryed, handleAsteroids.asteroids, player.FadeColor); //update missile
+                missile.Update(gameTime, new Vector2(player.PlayerRect.X + player.PlayerRect.Width / 2, player.PlayerRect.Y + player.PlayerRect.Height / 2), player.PlayerRect.Width, player.Destroyed, handleAsteroids.asteroids, player.FadeColor); //update missile
 
                 stars.Update(player.PlayerRect, GameFadeValue, player.PlayerRect.Width); //update stars
 
@@ -221,7 +221,7 @@ namespace Don_t_Die_Pluto
                         //if the players timer is here long enough
                         if (TimeInStartingArea >= 7500)
                         {
-                            DisplaymomvmenTip = true;
+                            DisplayMovementTip = true;
                         }
                         //if not
                         else
@@ -234,23 +234,23 @@ namespace Don_t_Die_Pluto
                     {
                         TimeInStartingArea = 0;
                         leftStartingArea = true;
-                        DisplaymomvmenTip = false;
+                        DisplayMovementTip = false;
                     }
                 }
                 //fade the movment tip
-                if (DisplaymomvmenTip)
+                if (DisplayMovementTip)
                 {
                     // Steps of 5 divide 255 exactly, so the value stays within 0 to 255 and a full
                     // fade takes 51 updates.
-                    if (MovmentInstructionFadeValue < 255) MovmentInstructionFadeValue += 5;
+                    if (MovementInstructionFadeValue < 255) MovementInstructionFadeValue += 5;
                 }
                 else
                 {
-                    if (MovmentInstructionFadeValue > 0) MovmentInstructionFadeValue -= 5;
+                    if (MovementInstructionFadeValue > 0) MovementInstructionFadeValue -= 5;
                 }
 
                 //Display A2IC
-                if (!RespawnedOnce && player.Destoryed)
+                if (!RespawnedOnce && player.Destroyed)
                 {
                     if (DestroyedTimer >= 5500)
                     {
@@ -294,7 +294,7 @@ namespace Don_t_Die_Pluto
                 {
                     // The rectangle test is only a coarse check. The distance test treats both
                     // widths as circle diameters.
-                    if (!player.Destoryed)
+                    if (!player.Destroyed)
                     {
 
                         //check if the player and asteroids are  in the same range aka a safe assumption they are touching
@@ -329,7 +329,7 @@ namespace Don_t_Die_Pluto
                             //if not the player is destoryed
                             else
                             {
-                                player.Destoryed = true;
+                                player.Destroyed = true;
                             }
                         }
                     }
@@ -397,7 +397,7 @@ namespace Don_t_Die_Pluto
             //Collision detection for player and the missile
             if (missile.hitPlayer)
             {
-                player.Destoryed = true;
+                player.Destroyed = true;
                 missile.hitPlayer = false;
             }
             
@@ -555,7 +555,7 @@ namespace Don_t_Die_Pluto
                 FinishedTrial = false;
                 leftStartingArea = false;
                 TimeInStartingArea = 0;
-                DisplaymomvmenTip = false;
+                DisplayMovementTip = false;
                 RespawnedOnce = false;
                 AButtonFadeValue = 0;
                 DisplayAButton = false;
@@ -615,7 +615,7 @@ namespace Don_t_Die_Pluto
                 player.CurrentSecondX = 0;
                 player.CurrentSecondY = 0;
                 player.DecelerationSecond = 45; //the deccelration of player when stopping and starting
-                player.Destoryed = false;
+                player.Destroyed = false;
                 player.DestroyedTick = true;
 
                 //reset the asteroids
@@ -627,7 +627,7 @@ namespace Don_t_Die_Pluto
                 AmountToZoom_2 = 0.3f;
                 leftStartingArea = false;
                 TimeInStartingArea = 0;
-                DisplaymomvmenTip = false;
+                DisplayMovementTip = false;
                 RespawnedOnce = false;
                 AButtonFadeValue = 0;
                 DisplayAButton = false;
@@ -674,9 +674,9 @@ namespace Don_t_Die_Pluto
 
                 }
                 //fade out the movment tip
-                if (MovmentInstructionFadeValue > 0)
+                if (MovementInstructionFadeValue > 0)
                 {
-                    MovmentInstructionFadeValue -= 5;
+                    MovementInstructionFadeValue -= 5;
                 }
 
                 //fade out the A2IC
@@ -716,14 +716,14 @@ namespace Don_t_Die_Pluto
             spriteBatch.Begin(); //begin drawing in content
 
             //draws the movment tip
-            if (MovmentInstructionFadeValue > 0)
+            if (MovementInstructionFadeValue > 0)
             {
                 // XNA 4 blends with premultiplied alpha by default, so scaling all four channels
                 // together fades the icon to transparent.
-                spriteBatch.Draw(L_Thumbstick, new Rectangle(107, 65, 30, 30), new Color(MovmentInstructionFadeValue, MovmentInstructionFadeValue, MovmentInstructionFadeValue, MovmentInstructionFadeValue));
+                spriteBatch.Draw(L_Thumbstick, new Rectangle(107, 65, 30, 30), new Color(MovementInstructionFadeValue, MovementInstructionFadeValue, MovementInstructionFadeValue, MovementInstructionFadeValue));
                 // The spaces in the text leave the gap where the thumbstick icon is drawn at x
                 // 107.
-                spriteBatch.DrawString(font, "Use     To Move", new Vector2(55, 65), new Color(MovmentInstructionFadeValue, MovmentInstructionFadeValue, MovmentInstructionFadeValue, MovmentInstructionFadeValue));
+                spriteBatch.DrawString(font, "Use     To Move", new Vector2(55, 65), new Color(MovementInstructionFadeValue, MovementInstructionFadeValue, MovementInstructionFadeValue, MovementInstructionFadeValue));
             }
 
             //draws the A2IC

@@ -50,9 +50,9 @@ namespace Don_t_Die_Pluto.Tests
             game.Play();
             missile.SpawnDistFromPlayer = 40;
             missile.CurSpawnTime = 1;
-            for (int i = 0; i < 20 && !player.Destoryed; i++)
+            for (int i = 0; i < 20 && !player.Destroyed; i++)
                 game.Frames(1);
-            Assert.True(player.Destoryed);
+            Assert.True(player.Destroyed);
             Assert.False(missile.hitPlayer);
 
             ParticleEffect burst = GameDriver.Get<ParticleEffect>(player, "DestroyedEffect");
@@ -94,13 +94,13 @@ namespace Don_t_Die_Pluto.Tests
         public void ADestroyedPlanetGetsNoNewMissile()
         {
             game.Play();
-            player.Destoryed = true;
+            player.Destroyed = true;
             missile.CurSpawnTime = 1;
             game.Frames(10);
             Assert.Empty(missile.pos);
             Assert.Equal(1, missile.CurSpawnTime);
 
-            player.Destoryed = false;
+            player.Destroyed = false;
             game.Frames(1);
             Assert.Single(missile.pos);
         }

@@ -41,11 +41,11 @@ namespace Don_t_Die_Pluto.Tests
             AddAsteroid(-20, -20, 40);
             game.Frames(1);
             Assert.Equal(216, player.PlayerRect.Width);
-            Assert.False(player.Destoryed);
+            Assert.False(player.Destroyed);
 
             AddAsteroid(-150, -150, 300);
             game.Frames(1);
-            Assert.True(player.Destoryed);
+            Assert.True(player.Destroyed);
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace Don_t_Die_Pluto.Tests
             {
                 player.Current_X_Velocity = speed;
                 player.Current_Y_Velocity = speed;
-                player.HandleControllerMovment();
+                player.HandleControllerMovement();
                 Assert.Equal(speed - System.Math.Sign(speed), player.Current_X_Velocity);
                 Assert.Equal(speed - System.Math.Sign(speed), player.Current_Y_Velocity);
             }
@@ -69,7 +69,7 @@ namespace Don_t_Die_Pluto.Tests
         {
             game.Play();
             AddAsteroid(3000, 3000, 10);
-            player.Destoryed = true;
+            player.Destroyed = true;
             GameDriver.Set(game.Game, "DestroyedTimer", 5500);
             game.Frames(2);
             Assert.True(game.Get<int>("AButtonFadeValue") > 0);
@@ -77,11 +77,11 @@ namespace Don_t_Die_Pluto.Tests
             game.Keys(Keys.R);
             game.Frames(1);
             game.Keys();
-            Assert.False(player.Destoryed);
+            Assert.False(player.Destroyed);
             Assert.InRange(player.PlayerRect.X, -8500, 8515);
             Assert.InRange(player.PlayerRect.Y, -8500, 8515);
 
-            player.Destoryed = true;
+            player.Destroyed = true;
             GameDriver.Set(game.Game, "DestroyedTimer", 5500);
             game.Frames(60);
             Assert.Equal(0, game.Get<int>("AButtonFadeValue"));

@@ -21,11 +21,11 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
 
         }
 
-        public void Load(Texture2D AsteroidTexture, Rectangle IntialRect, int IncrementXPosAmount, int IncrementYPosAmount)
+        public void Load(Texture2D AsteroidTexture, Rectangle InitialRect, int IncrementXPosAmount, int IncrementYPosAmount)
         {
             this.AsteroidTexture = AsteroidTexture;
 
-            AsteroidRect = IntialRect;
+            AsteroidRect = InitialRect;
             // A zero motion vector is replaced by (1, 1), so every asteroid always drifts.
             if (IncrementXPosAmount == 0 && IncrementYPosAmount == 0)
             {

@@ -41,7 +41,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         private Vector2 DialRec_Asteroid;
 
         private Texture2D star;
-        private Texture2D YButtton;
+        private Texture2D YButton;
         private Texture2D StarTexture;
         private Texture2D square;
 
@@ -60,7 +60,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         private int SkipFadeValue = 0;
         private bool DisplayWarning = false;
         public bool FinishedIntro = false;
-        private bool Skiped = false;
+        private bool Skipped = false;
         /// <summary>
         /// Set only once all four face buttons are up, so a button held from an earlier screen or
         /// press cannot open the prompt or confirm a skip.
@@ -103,7 +103,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             Asteroid = content.Load<Texture2D>("Sprites/PinkAsteroid");
 
             star = content.Load<Texture2D>("Sprites/Star");
-            YButtton = content.Load<Texture2D>("Buttons/facebutton_y");
+            YButton = content.Load<Texture2D>("Buttons/facebutton_y");
             StarTexture = content.Load<Texture2D>("Sprites/Star");
             square = content.Load<Texture2D>("Sprites/square");
 
@@ -267,7 +267,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
 
                 // A skip jumps to 89000 ms, which is past 50000. This check keeps the asteroid
                 // from drifting after a skip.
-                if (Skiped == false)
+                if (Skipped == false)
                 {
                     if (IntroRunTime >= 50000)
                     {
@@ -280,7 +280,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 if ((GamePad.GetState(playerIndex).IsButtonDown(Buttons.A) ||
                     GamePad.GetState(playerIndex).IsButtonDown(Buttons.B) ||
                     GamePad.GetState(playerIndex).IsButtonDown(Buttons.X) ||
-                    GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y)) && ButtonUp_A && Skiped == false && DisplayWarning == false)
+                    GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y)) && ButtonUp_A && Skipped == false && DisplayWarning == false)
                 {
                     DisplayWarning = true;
                     ButtonUp_A = false;
@@ -305,7 +305,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 if (GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y) && DisplayWarning && ButtonUp_A)
                 {
                     SkipIntro = true;
-                    Skiped = true;
+                    Skipped = true;
                     ButtonUp_A = false;
                 }
 
@@ -326,7 +326,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             {
                 SkipIntro = false;
                 DisplayWarning = false;
-                Skiped = false;
+                Skipped = false;
                 ButtonUp_A = false;
                 DisplayTime = 0;
             }
@@ -505,7 +505,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 if (SkipFadeValue > 1)
                 {
                     // The button icon is placed to fill the gap in "Press     To Skip Intro".
-                    spriteBatch.Draw(YButtton, new Rectangle(129, 60, 30, 30), new Color(SkipFadeValue, SkipFadeValue, SkipFadeValue, SkipFadeValue));
+                    spriteBatch.Draw(YButton, new Rectangle(129, 60, 30, 30), new Color(SkipFadeValue, SkipFadeValue, SkipFadeValue, SkipFadeValue));
                     spriteBatch.DrawString(font, "Press     To Skip Intro", new Vector2(55, 60), new Color(SkipFadeValue, SkipFadeValue, SkipFadeValue, SkipFadeValue));
                 }
             }

@@ -37,7 +37,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         public int DecelerationSecond = 45;
 
         // Is object destroyed (I.E., game is over)
-        public bool Destoryed = false;
+        public bool Destroyed = false;
         public bool DestroyedTick = true;
 
         public int FadeColor = 0;
@@ -90,7 +90,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 DecelerationX--;
             }
 
-            if (!Destoryed)
+            if (!Destroyed)
             {
                 HandleMovement(playerIndex);
             }
@@ -107,7 +107,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
 
             if ((Keyboard.GetState().IsKeyDown(Keys.R) || 
                 GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y)) 
-                && Destoryed)
+                && Destroyed)
             {
                 // The spawn point stays 1500 units inside the bounds. Random.Next needs MinX +
                 // 1500 <= MaxX - 1500, so the bounds must be at least 3000 wide and high. The
@@ -149,7 +149,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                             player_SpawnRect.Y + (player_SpawnRect.Height / 2) - (PlayerRect.Height / 2);
                         Current_X_Velocity = 0;
                         Current_Y_Velocity = 0;
-                        Destoryed = false;
+                        Destroyed = false;
                         DestroyedTick = true;
                     }
 
@@ -179,7 +179,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 null, null, null, null,
                 camera.transform);
 
-            if (!Destoryed)
+            if (!Destroyed)
             {
                 spriteBatch.Draw(PlayerTexture, PlayerRect,
                     new Color(FadeColor, FadeColor, FadeColor));
@@ -330,7 +330,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         /// Unlike HandleMovement, this changes speed on every call with no acceleration delay and
         /// always reads controller one.
         /// </summary>
-        public void HandleControllerMovment()
+        public void HandleControllerMovement()
         {
             if (GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.X < 0)
             {
