@@ -70,8 +70,8 @@ namespace Don_t_Die_Pluto
             ButtonArea = new Rectangle(graphics.Viewport.X + 15, graphics.Viewport.Y + 225, 250, 100);
             DevInfoArea = new Rectangle(graphics.Viewport.Width - 375, graphics.Viewport.Height - 275, 350, 350);
             Random rand = new Random();
-            int Rndx = 0;
-            while (Rndx < 20)
+            int starCount = 0;
+            while (starCount < 20)
             {
                 int x, y, size;
                 // Redraws a star until it overlaps neither the menu buttons nor the credits panel,
@@ -88,7 +88,7 @@ namespace Don_t_Die_Pluto
                 while (new Rectangle(x, y, size, size).Intersects(DevInfoArea)
                     || new Rectangle(x, y, size, size).Intersects(ButtonArea));
                 StarRect.Add(new Rectangle(x, y, size, size));
-                Rndx++;
+                starCount++;
             }
         }
 

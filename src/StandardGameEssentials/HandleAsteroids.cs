@@ -124,25 +124,25 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 // Spawning
                 Asteroids asteroid = new Asteroids();
 
-                int radomGen = 0;
+                int textureIndex = 0;
 
                 // Size picks the texture. Sizes up to 250 always use index 1 (Asteroid). Sizes
                 // from 251 to 550 pick from indexes 0..3.
                 if(extra <= 250)
                 {
-                    radomGen = 1;
+                    textureIndex = 1;
                 }else if(extra <= 550 && extra > 250)
                 {
-                    radomGen = random.Next(0, 4);
+                    textureIndex = random.Next(0, 4);
                 }
                 else
                 {
                     // Sizes above 550 draw only from the planet entries, index 4 to the end.
-                    radomGen = random.Next(4, AsteroidTexture.Count);
+                    textureIndex = random.Next(4, AsteroidTexture.Count);
                 }
 
                 // Drift is -3..3 on each axis because the upper bound is exclusive.
-                asteroid.Load(AsteroidTexture[radomGen], new Rectangle(xvalue, yvalue, (extra), extra), random.Next(-3, 4), random.Next(-3, 4));
+                asteroid.Load(AsteroidTexture[textureIndex], new Rectangle(xvalue, yvalue, (extra), extra), random.Next(-3, 4), random.Next(-3, 4));
                 asteroids.Add(asteroid);
 
                 CurSpawnCount = 0;

@@ -65,7 +65,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         /// Set only once all four face buttons are up, so a button held from an earlier screen or
         /// press cannot open the prompt or confirm a skip.
         /// </summary>
-        private bool ButtonUp_A = false;
+        private bool FaceButtonsUp = false;
         private int DisplayTime = 0;
 
         public int OutroRunTime = 0;
@@ -276,14 +276,14 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 }
 
                 // The first press of any face button only shows the prompt. Because that press
-                // clears ButtonUp_A, it cannot also confirm the skip in the same update.
+                // clears FaceButtonsUp, it cannot also confirm the skip in the same update.
                 if ((GamePad.GetState(playerIndex).IsButtonDown(Buttons.A) ||
                     GamePad.GetState(playerIndex).IsButtonDown(Buttons.B) ||
                     GamePad.GetState(playerIndex).IsButtonDown(Buttons.X) ||
-                    GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y)) && ButtonUp_A && Skipped == false && DisplayWarning == false)
+                    GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y)) && FaceButtonsUp && Skipped == false && DisplayWarning == false)
                 {
                     DisplayWarning = true;
-                    ButtonUp_A = false;
+                    FaceButtonsUp = false;
                 }
 
                 if (GamePad.GetState(playerIndex).IsButtonUp(Buttons.A) &&
@@ -291,7 +291,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                     GamePad.GetState(playerIndex).IsButtonUp(Buttons.X) &&
                     GamePad.GetState(playerIndex).IsButtonUp(Buttons.Y))
                 {
-                    ButtonUp_A = true;
+                    FaceButtonsUp = true;
                 }
 
                 if (DisplayTime > 2750)
@@ -302,11 +302,11 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
 
                 // Confirming needs Y pressed again after a full release while the prompt is still
                 // showing.
-                if (GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y) && DisplayWarning && ButtonUp_A)
+                if (GamePad.GetState(playerIndex).IsButtonDown(Buttons.Y) && DisplayWarning && FaceButtonsUp)
                 {
                     SkipIntro = true;
                     Skipped = true;
-                    ButtonUp_A = false;
+                    FaceButtonsUp = false;
                 }
 
                 if(SkipIntro == true)
@@ -316,7 +316,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                     // the fade and the end at 93500 ms still play.
                     IntroRunTime = 89000;
                     SkipIntro = false;
-                    ButtonUp_A = false;
+                    FaceButtonsUp = false;
                 }
 
             }
@@ -327,7 +327,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                 SkipIntro = false;
                 DisplayWarning = false;
                 Skipped = false;
-                ButtonUp_A = false;
+                FaceButtonsUp = false;
                 DisplayTime = 0;
             }
 
