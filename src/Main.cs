@@ -402,12 +402,8 @@ namespace Don_t_Die_Pluto
             }
             
 
-            Vector2 PlayerLoc;
-
             //work out where to move the camera center
-            PlayerLoc = new Vector2(player.PlayerRect.X + player.PlayerRect.Width / 2, player.PlayerRect.Y + player.PlayerRect.Height / 2); 
-
-            camera.Update(gameTime, PlayerLoc, GraphicsDevice); //updates the camera in the camera class
+            camera.Update(gameTime, new Vector2(player.PlayerRect.X + player.PlayerRect.Width / 2, player.PlayerRect.Y + player.PlayerRect.Height / 2), GraphicsDevice); //updates the camera in the camera class
 
             hud.Update(gameTime); //updates the hud
 

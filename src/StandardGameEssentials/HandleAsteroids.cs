@@ -23,17 +23,6 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
         {
             //Load Textures
             Texture2D Ast1 = content.Load<Texture2D>("Sprites/Asteroid");
-            Texture2D Ast2 = content.Load<Texture2D>("Sprites/Asteroid2");
-
-            Texture2D Planet1 = content.Load<Texture2D>("Sprites/Planet1");
-            Texture2D Planet2 = content.Load<Texture2D>("Sprites/Planet2");
-            Texture2D Planet3 = content.Load<Texture2D>("Sprites/Planet3");
-            Texture2D Planet4 = content.Load<Texture2D>("Sprites/Planet4");
-            Texture2D Planet5 = content.Load<Texture2D>("Sprites/Planet5");
-            Texture2D Planet6 = content.Load<Texture2D>("Sprites/Planet6");
-            Texture2D Planet7 = content.Load<Texture2D>("Sprites/Planet7");
-            Texture2D Planet8 = content.Load<Texture2D>("Sprites/Planet8");
-
 
             //Give Asteroids Textures
             AsteroidTexture.Add(Ast1);
@@ -41,15 +30,15 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             // and Asteroid2 once. Planets must stay from index 4 on.
             AsteroidTexture.Add(Ast1);
             AsteroidTexture.Add(Ast1);
-            AsteroidTexture.Add(Ast2);
-            AsteroidTexture.Add(Planet1);
-            AsteroidTexture.Add(Planet2);
-            AsteroidTexture.Add(Planet3);
-            AsteroidTexture.Add(Planet4);
-            AsteroidTexture.Add(Planet5);
-            AsteroidTexture.Add(Planet6);
-            AsteroidTexture.Add(Planet7);
-            AsteroidTexture.Add(Planet8);
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Asteroid2"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet1"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet2"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet3"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet4"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet5"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet6"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet7"));
+            AsteroidTexture.Add(content.Load<Texture2D>("Sprites/Planet8"));
 
 
             Random random = new Random();

@@ -136,7 +136,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
                     }
 
                     // The player is placed only after the last asteroid has been checked without a
-                    // hit. Any hit sends the loop back through line 120 first, so reaching this
+                    // hit. Any hit sends the loop back to the first asteroid, so reaching this
                     // point means the spot clears every asteroid.
                     if (i >= (asteroids.Count - 1))
                     {
@@ -158,12 +158,7 @@ namespace Don_t_Die_Pluto.StandardGameEssentials
             }
             // The particle effect follows the player's rectangle, so a burst starts where the
             // planet was.
-            DestroyedEffect.Update(
-                new Rectangle(
-                    PlayerRect.X,
-                    PlayerRect.Y,
-                    PlayerRect.Width,
-                    PlayerRect.Height));
+            DestroyedEffect.Update(PlayerRect);
         }
 
         /// <summary>
