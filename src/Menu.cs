@@ -280,8 +280,6 @@ namespace Don_t_Die_Pluto
                     // drawing, so the fade-out must finish at black before play begins.
                     if (fadeOut == true)
                     {
-                        // The tick accumulator resets to 0 rather than subtracting 2000, so
-                        // leftover time in the spawn frame is dropped.
                         FadeColor -= 2;
                         if (FadeColor <= 0)
                         {
@@ -348,6 +346,8 @@ namespace Don_t_Die_Pluto
                     // Each velocity component is drawn from -4 to 3 pixels per update.
                     XVel.Add(rand.Next(-4, 4));
                     YVel.Add(rand.Next(-4, 4));
+                    // The tick accumulator resets to 0 rather than subtracting 2000, so
+                    // leftover time in the spawn frame is dropped.
                     AsteroidGenTimer = 0;
                 }
                 for (int i = 0; i < AsteroidRect.Count; i++)
